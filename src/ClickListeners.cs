@@ -41,8 +41,8 @@ public class ClickListeners : MonoBehaviour
 	#region Initialization
 	
 	void Awake () {
-		GssAdSdk.MelrovikAds.logScreen("SelectionScene");
-		GssAdSdk.MelrovikAds.getBanner("GamePlay", GssAdSdk.MelrovikAds.BannerTopLeftPosition, false);
+		PelderixAdSdk.MelrovikAds.logScreen("SelectionScene");
+		PelderixAdSdk.MelrovikAds.getBanner("GamePlay", PelderixAdSdk.MelrovikAds.BannerTopLeftPosition, false);
 		isBearAttacking = false;
 	}
 	
@@ -53,7 +53,7 @@ public class ClickListeners : MonoBehaviour
 
 		// Places the player rig at one of several fixed spawn points. The default branch reuses
 		// the second point.
-		int random_starting_point = UnityEngine.Random.Range(1,5);
+		int random_starting_point = UnityEngine.Random.Range(1,6);
 		switch(random_starting_point)
 		{
 				case 1:
@@ -96,7 +96,7 @@ public class ClickListeners : MonoBehaviour
 		timeLimit = PlayerPrefs.GetInt("timeLimit");
 		
 		// Example: a 90 s limit shows "Score N in 01 Min, 30 Sec". A 120 s limit shows "02
-		// Mintues".
+		// Minutes".
 		GameObject.Find("dText").GetComponent<TextMesh>().text = "Score "+targetScore+" in \n "+ToMinutesSeconds(timeLimit);
 		GameObject.Find("lvno").GetComponent<TextMesh>().text = StaticVariables.currentLevel+"";
 		
@@ -354,7 +354,7 @@ public class ClickListeners : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Whole minutes read like "05 Mintues" for 300 s. Anything else reads like "01 Min, 30 Sec"
+	/// Whole minutes read like "05 Minutes" for 300 s. Anything else reads like "01 Min, 30 Sec"
 	/// for 90 s.
 	/// </summary>
 	string ToMinutesSeconds(float seconds)
@@ -373,7 +373,7 @@ public class ClickListeners : MonoBehaviour
 		}
 		else
 		{
-			return ToDualDigit(min) + " Mintues";
+			return ToDualDigit(min) + " Minutes";
 		}
 	}
 	
@@ -395,6 +395,6 @@ public class ClickListeners : MonoBehaviour
 	void OnApplicationQuit() {
 		Debug.Log("   *****   Unity3D :     OnApplicationQuit()    called");  
 
-		GssAdSdk.MelrovikAds.onApplicationQuit();
+		PelderixAdSdk.MelrovikAds.onApplicationQuit();
 	}
 }

@@ -11,8 +11,8 @@ public class GameoverMenuButtons : MonoBehaviour {
 	public GameObject player;
 	
 	void Awake () {	
-		GssAdSdk.MelrovikAds.logScreen("GameOver");
-		GssAdSdk.MelrovikAds.getInterestitial("GamePlay");
+		PelderixAdSdk.MelrovikAds.logScreen("GameOver");
+		PelderixAdSdk.MelrovikAds.getInterestitial("GamePlay");
 		// Counts game-over screens in PlayerPrefs, starting from 1, so the first screen stores 2.
 		// A second interstitial request is made on even counts, which is every other game over.
 		int temp = PlayerPrefs.GetInt("GameOver",1);
@@ -20,7 +20,7 @@ public class GameoverMenuButtons : MonoBehaviour {
 		PlayerPrefs.SetInt("GameOver",temp);
 		if(temp %2 == 0)
 		{
-			GssAdSdk.MelrovikAds.getInterestitial("GamePlay");
+			PelderixAdSdk.MelrovikAds.getInterestitial("GamePlay");
 		}
 	}
 

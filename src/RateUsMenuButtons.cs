@@ -76,7 +76,7 @@ public class RateUsMenuButtons : MonoBehaviour
 		PlayerPrefs.SetInt ("AlreadyRated", 1);
 
 			// Opens the store page, then closes the dialog and brings back the menu buttons.
-			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.wildlife.rhinosimulator");
+			Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplestudio.wildlife.rhinosimulator");
 			RateUs.SetActive (false);
 			playButton.SetActive (true);
 			rateButton.SetActive (true);

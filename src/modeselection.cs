@@ -16,7 +16,7 @@ public class modeselection : MonoBehaviour {
 		}
 		
 		
-		// Touch down stores the mode and plays the click, and touch up only loads Selection, so
+		// Touch down stores the mode and plays the click, and touch up only loads LevelSelection, so
 		// the mode is already set when the scene changes.
 		FreeMode.GetComponent<DialogButton>().TouchDown_Click_Event += FreeModeClickListener;
 		FreeMode.GetComponent<DialogButton>().TouchUp_Click_Event += FreeModeUpClickListener;
@@ -38,13 +38,13 @@ public class modeselection : MonoBehaviour {
 		GameObject.Find("button").audio.Play();
 	}
 	private void FreeModeUpClickListener(GameObject sender){
-		Application.LoadLevel("Selection");
+		Application.LoadLevel("LevelSelection");
 	}
 	private void ChallengeModeClickListener(GameObject sender){
 		StaticVariables.gameMode=2;
 		GameObject.Find("button").audio.Play();
 	}
 	private void ChallengeModeUpClickListener(GameObject sender){
-		Application.LoadLevel("Selection");
+		Application.LoadLevel("LevelSelection");
 	}
 }
