@@ -9,7 +9,14 @@ public static class Host {
 
 	static void Main() {
 		Start();
-		while (Run(Console.ReadLine() ?? "quit")) { }
+		for (bool running = true; running; ) {
+			string line = Console.ReadLine() ?? "quit";
+			try {
+				running = Run(line);
+			} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) {
+				Console.WriteLine("bad command: " + line);
+			}
+		}
 	}
 
 	/// <summary>Lays out scene 0 and runs its first frame.</summary>

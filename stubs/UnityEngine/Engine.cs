@@ -59,10 +59,12 @@ namespace UnityEngine {
 			return true;
 		}
 
+		/// <summary>Start goes once to each behaviour not yet started; the other messages only to started ones.</summary>
 		static void Each(string method) {
+			bool starting = method == "Start";
 			foreach (GameObject g in objects.ToArray())
 				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray())
-					if (g.activeInHierarchy && b.enabled && b.started != (method == "Start")) {
+					if (g.activeInHierarchy && b.enabled && b.started != starting) {
 						b.started = true;
 						Call(b, method);
 					}
@@ -87,8 +89,8 @@ namespace UnityEngine {
 			if (m == null) return null;
 			try {
 				return m.Invoke(target, args.Length == 0 ? null : args);
-			} catch (TargetInvocationException e) {
-				Console.WriteLine("error: " + target.GetType().Name + "." + method + ": " + e.InnerException.Message);
+			} catch (Exception e) {
+				Console.WriteLine("error: " + target.GetType().Name + "." + method + ": " + (e.InnerException ?? e).Message);
 				return null;
 			}
 		}
