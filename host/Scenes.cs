@@ -12,7 +12,6 @@ public static class Scenes {
 		case "Time Mode": TimeMode(); break;
 		case "ModeSelection": ModeSelection(); break;
 		case "BullScene": BullScene(); break;
-		default: Console.WriteLine("no scene " + scene); break;
 		}
 	}
 

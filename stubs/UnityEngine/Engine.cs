@@ -30,8 +30,12 @@ namespace UnityEngine {
 		static double time;
 		static int frame;
 
-		/// <summary>All objects go, the named scene is laid out, and its active objects wake.</summary>
+		/// <summary>All objects go, the named scene is laid out, and its active objects wake; an unknown name changes nothing.</summary>
 		public static void Load(string name) {
+			if (!levels.Contains(name)) {
+				Console.WriteLine("no scene " + name);
+				return;
+			}
 			objects.Clear();
 			routines.Clear();
 			loadedLevel = Array.IndexOf(levels, name);
