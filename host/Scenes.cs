@@ -22,26 +22,22 @@ public static class Scenes {
 		return g;
 	}
 
-	static T Add<T>(GameObject g) where T : Component, new() {
-		return g.AddComponent<T>();
-	}
-
 	static GameObject Button(string name, GameObject parent = null) {
-		return Add<DialogButton>(Make(name, parent)).gameObject;
+		return Make(name, parent).AddComponent<DialogButton>().gameObject;
 	}
 
 	static GameObject Icon(string name, string sprite) {
 		GameObject g = Button(name);
-		Add<SpriteRenderer>(g).sprite = Resources.Load(sprite, typeof(Sprite)) as Sprite;
+		g.AddComponent<SpriteRenderer>().sprite = Resources.Load(sprite, typeof(Sprite)) as Sprite;
 		return g;
 	}
 
 	static void Sound(string name) {
-		Add<AudioSource>(Make(name));
+		Make(name).AddComponent<AudioSource>();
 	}
 
 	static GameObject Text(string name, GameObject parent = null) {
-		return Add<TextMesh>(Make(name, parent)).gameObject;
+		return Make(name, parent).AddComponent<TextMesh>().gameObject;
 	}
 
 	static void Clips(Animation animation, params object[] namesAndLengths) {
@@ -51,7 +47,7 @@ public static class Scenes {
 
 	/// <summary>Level n: target 50n, time 60 + 30n seconds, a spawn point of its own.</summary>
 	static void LevelTable(GameObject holder) {
-		Levels levels = Add<Levels>(holder);
+		Levels levels = holder.AddComponent<Levels>();
 		levels.lInfo = new LevelInfo[20];
 		for (int n = 1; n <= 20; n++)
 			levels.lInfo[n - 1] = new LevelInfo { targetScore = 50 * n, timeLimit = 60 + 30 * n,
@@ -61,7 +57,7 @@ public static class Scenes {
 	static void MainMenu() {
 		Sound("MainMenuSound");
 		Sound("btnClickSound");
-		MainMenuClickListener menu = Add<MainMenuClickListener>(Make("MainMenu"));
+		MainMenuClickListener menu = Make("MainMenu").AddComponent<MainMenuClickListener>();
 		menu.play = Button("play");
 		menu.sound = Icon("sound", "music");
 		menu.rateus = Button("rateus");
@@ -71,7 +67,7 @@ public static class Scenes {
 		menu.FB = Button("FB");
 		menu.Rate = Make("Rate");
 		GameObject dialog = Make("RateUs", menu.Rate);
-		RateUsMenuButtons rate = Add<RateUsMenuButtons>(dialog);
+		RateUsMenuButtons rate = dialog.AddComponent<RateUsMenuButtons>();
 		rate.NotNow = Button("NotNow", dialog);
 		rate.Rate = Button("RateNow", dialog);
 		rate.RateUs = dialog;
@@ -85,15 +81,15 @@ public static class Scenes {
 		rate.RateButton = menu.Rate;
 		menu.Rate.SetActive(false);
 		GameObject rhino = Make("rhino");
-		Clips(Add<Animation>(rhino), "Idle Eating", 3f, "Lie Down", 2.5f, "Sleeping", 4f, "Wake Up", 3f);
-		Add<RhinoAnimations>(rhino);
+		Clips(rhino.AddComponent<Animation>(), "Idle Eating", 3f, "Lie Down", 2.5f, "Sleeping", 4f, "Wake Up", 3f);
+		rhino.AddComponent<RhinoAnimations>();
 	}
 
 	static void LevelSelection() {
 		Sound("MainMenuSound");
 		Sound("btnClickSound");
 		GameObject holder = Make("LevelSelection");
-		LevelSelctionClickListener selection = Add<LevelSelctionClickListener>(holder);
+		LevelSelctionClickListener selection = holder.AddComponent<LevelSelctionClickListener>();
 		LevelTable(holder);
 		GameObject buttons = Make("Levels"), locks = Make("LevelsLocked");
 		for (int i = 0; i < 20; i++) {
@@ -110,53 +106,53 @@ public static class Scenes {
 	static void ModeSelection() {
 		Sound("mm");
 		Sound("button");
-		modeselection mode = Add<modeselection>(Make("ModeSelection"));
+		modeselection mode = Make("ModeSelection").AddComponent<modeselection>();
 		mode.FreeMode = Button("FreeMode");
 		mode.ChallengeMode = Button("ChallengeMode");
 	}
 
 	static void BullScene() {
-		BullScene viewer = Add<BullScene>(Make("BullScene"));
+		BullScene viewer = Make("BullScene").AddComponent<BullScene>();
 		viewer.material0 = new Material { name = "material0" };
 		viewer.material1 = new Material { name = "material1" };
 		viewer.material2 = new Material { name = "material2" };
 		viewer.bullLow = Bull("bullLow", viewer.material1);
 		viewer.bullHigh = Bull("bullHigh", viewer.material1);
-		viewer.animationText = Add<GUIText>(Make("AnimationName"));
+		viewer.animationText = Make("AnimationName").AddComponent<GUIText>();
 		viewer.bullLow.SetActive(false);
 	}
 
 	static GameObject Bull(string name, Material material) {
 		GameObject bull = Make(name);
-		Add<Animator>(bull);
-		Add<Renderer>(Make("bull", bull)).material = material;
+		bull.AddComponent<Animator>();
+		Make("bull", bull).AddComponent<Renderer>().material = material;
 		return bull;
 	}
 
 	/// <summary>PlayerSetup comes first: its scripts find the controls before the objective dialog hides them.</summary>
 	static void TimeMode() {
 		GameObject setup = Make("PlayerSetup");
-		Add<CharacterController>(setup);
-		Controller3D controller = Add<Controller3D>(setup);
-		Add<stopmovement>(setup);
+		setup.AddComponent<CharacterController>();
+		Controller3D controller = setup.AddComponent<Controller3D>();
+		setup.AddComponent<stopmovement>();
 		GameObject player = Make("Player", setup);
 		player.tag = "Player";
-		Add<Collider>(player);
-		Clips(Add<Animation>(player), "Idle", 1f, "Walk", 1f, "Run", 0.7f);
-		ClickListeners game = Add<ClickListeners>(player);
+		player.AddComponent<Collider>();
+		Clips(player.AddComponent<Animation>(), "Idle", 1f, "Walk", 1f, "Run", 0.7f);
+		ClickListeners game = player.AddComponent<ClickListeners>();
 		GameObject detonator = Engine.Prefab("Detonator");
-		Add<Detonator>(detonator);
+		detonator.AddComponent<Detonator>();
 		GameObject viewPoint = Make("CameraViewPoint", setup);
-		Add<MyDetonator>(viewPoint).currentDetonator = detonator;
+		viewPoint.AddComponent<MyDetonator>().currentDetonator = detonator;
 		GameObject camera = Make("Camera", null, 0, 5, -10);
-		Add<Camera>(camera);
-		Add<SmoothFollowCSharp>(camera).target = viewPoint.transform;
+		camera.AddComponent<Camera>();
+		camera.AddComponent<SmoothFollowCSharp>().target = viewPoint.transform;
 
 		GameObject pause = Make("pause"), controls = Make("controls"), jump = Make("jump");
 		GameObject pauseButton = Button("PauseButton", pause);
 		GameObject joystick = Make("CNJoystickMovement", controls);
 		controller.player = player;
-		controller.MovementJoystick = Add<CNJoystick>(joystick);
+		controller.MovementJoystick = joystick.AddComponent<CNJoystick>();
 		GameObject jumpButton = Button("JumpButton", jump), blastButton = Button("BlastButton", jump);
 		Text("Time");
 		Text("Score");
@@ -169,7 +165,7 @@ public static class Scenes {
 		GameObject objective = Make("Objective");
 		Text("dText", objective);
 		Text("lvno", objective);
-		ObjectiveDialogButtons ok = Add<ObjectiveDialogButtons>(objective);
+		ObjectiveDialogButtons ok = objective.AddComponent<ObjectiveDialogButtons>();
 		ok.pause = pause;
 		ok.contorls = controls;
 		ok.jump = jump;
@@ -180,14 +176,14 @@ public static class Scenes {
 		ok.pauseButton = pauseButton;
 
 		GameObject pauseDialog = Make("PauseMenu");
-		PauseMenuButtons paused = Add<PauseMenuButtons>(pauseDialog);
+		PauseMenuButtons paused = pauseDialog.AddComponent<PauseMenuButtons>();
 		Dialog(paused, pauseDialog, pause, controls, jump, pauseDialog, player);
 		paused.resume = Button("Resume", pauseDialog);
 		paused.jumpBtn = jumpButton;
 		GameObject over = Make("GameOver");
-		Dialog(Add<GameoverMenuButtons>(over), over, pause, controls, jump, pauseDialog, player);
+		Dialog(over.AddComponent<GameoverMenuButtons>(), over, pause, controls, jump, pauseDialog, player);
 		GameObject win = Make("GameWin");
-		GamewinMenuButtons won = Add<GamewinMenuButtons>(win);
+		GamewinMenuButtons won = win.AddComponent<GamewinMenuButtons>();
 		Dialog(won, win, pause, controls, jump, pauseDialog, player);
 		won.Next = Button("Next", win);
 		foreach (GameObject dialog in new[] { pauseDialog, over, win })
@@ -207,7 +203,7 @@ public static class Scenes {
 		game.GameWinOBJ = win;
 		game.ObjectiveObj = objective;
 
-		Add<MyDetonator>(Smash("Car", "Car", 25, textDisplay, 120, 330)).currentDetonator = detonator;
+		Smash("Car", "Car", 25, textDisplay, 120, 330).AddComponent<MyDetonator>().currentDetonator = detonator;
 		Smash("Wall", "Wall", 10, textDisplay, 70, 300);
 		Smash("TrashBox", "TrashBox", 10, textDisplay, 90, 160);
 		Smash("Tree", "Tree", 15, textDisplay, 150, 120);
@@ -229,8 +225,8 @@ public static class Scenes {
 	static GameObject Smash(string name, string tag, int score, GameObject textDisplay, float x, float z) {
 		GameObject g = Make(name, null, x, 0, z);
 		g.tag = tag;
-		Add<Collider>(g);
-		Collisionwithobjects smash = Add<Collisionwithobjects>(g);
+		g.AddComponent<Collider>();
+		Collisionwithobjects smash = g.AddComponent<Collisionwithobjects>();
 		smash.score = score;
 		smash.textdisplay = textDisplay;
 		smash.hitClip = new AudioClip { name = "hit" };

@@ -101,10 +101,11 @@ namespace UnityEngine {
 
 		public static Object Load(string path, Type systemTypeInstance) {
 			Object o;
-			if (!loaded.TryGetValue(systemTypeInstance.Name + ":" + path, out o)) {
+			string key = systemTypeInstance.Name + ":" + path;
+			if (!loaded.TryGetValue(key, out o)) {
 				o = systemTypeInstance == typeof(GameObject) ? Engine.Prefab(path) : (Object)Activator.CreateInstance(systemTypeInstance);
 				o.name = path;
-				loaded[systemTypeInstance.Name + ":" + path] = o;
+				loaded[key] = o;
 			}
 			return o;
 		}
