@@ -185,6 +185,14 @@ public class ClickListeners : MonoBehaviour
 	{
 	}
 	
+	// Pausing deactivates this object, which stops the fuse; a charge still in flight gets a new
+	// two-second fuse when the object is active again.
+	void OnEnable()
+	{
+		if(isSmallElephantMoving)
+			StartCoroutine(startExplosion());
+	}
+	
 	
 	public void pauseButtonClickListener( GameObject Sender)
 	{

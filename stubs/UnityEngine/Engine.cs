@@ -41,7 +41,8 @@ namespace UnityEngine {
 			loadedLevel = Array.IndexOf(levels, name);
 			layout(name);
 			foreach (GameObject g in objects.ToArray())
-				Wake(g);
+				if (g.transform.parent == null)
+					Wake(g);
 		}
 
 		/// <summary>Runs one frame of dt seconds; true when it ended by loading a scene.</summary>
@@ -74,6 +75,7 @@ namespace UnityEngine {
 					}
 		}
 
+		/// <summary>An object that has just become active: Awake once, then OnEnable, and the same for its active children.</summary>
 		internal static void Wake(GameObject g) {
 			if (!g.activeInHierarchy) return;
 			if (!g.awake) {
@@ -81,6 +83,9 @@ namespace UnityEngine {
 				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray())
 					Call(b, "Awake");
 			}
+			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray())
+				if (b.enabled)
+					Call(b, "OnEnable");
 			foreach (Transform child in g.transform.children.ToArray())
 				Wake(child.gameObject);
 		}

@@ -55,8 +55,9 @@ namespace UnityEngine {
 		}
 
 		public void SetActive(bool value) {
+			bool was = activeInHierarchy;
 			activeSelf = value;
-			if (value)
+			if (value && !was)
 				Engine.Wake(this);
 			else
 				Engine.routines.RemoveAll(r => r.owner != null && !r.owner.gameObject.activeInHierarchy);
