@@ -12,7 +12,7 @@ public class Collisionwithobjects : MonoBehaviour
 	private AudioSource hitSound;
    
 	public AudioClip hitClip;
-	private static GameObject objtoremove;
+	private GameObject objtoremove;
 	
 	GameObject particle;
 	GameObject waterParticle;
@@ -49,7 +49,7 @@ public class Collisionwithobjects : MonoBehaviour
 	{
 		if(other.collider.tag.Equals("Player"))
 		{
-			if(StaticVariables.iseffects){
+			if(StaticVariables.iseffects && hitSound != null){
 				hitSound.Play();
 				print ("hit sound played");
 			}
@@ -89,7 +89,7 @@ public class Collisionwithobjects : MonoBehaviour
 	{
 		if(other.collider.tag.Equals("Player"))
 		{
-			if(StaticVariables.iseffects && !StaticVariables.isGameOver && !StaticVariables.game_Pause){
+			if(StaticVariables.iseffects && !StaticVariables.isGameOver && !StaticVariables.game_Pause && hitSound != null){
 				hitSound.Play();
 				print ("hit sound played");
 			}

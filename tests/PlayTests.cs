@@ -82,6 +82,20 @@ public class PlayTests : GameTest {
 	}
 
 	[Fact]
+	public void ObjectsWithoutAHitClipStillScoreAndVanish() {
+		System.Action<string> layout = Engine.layout;
+		Engine.layout = name => {
+			layout(name);
+			foreach (GameObject g in Engine.objects)
+				if (g.GetComponent<Collisionwithobjects>() != null)
+					g.GetComponent<Collisionwithobjects>().hitClip = null;
+		};
+		Level(1, "click OK", "enter Man", "hit Car", "wait 1");
+		Assert.Equal("45/50", Text("Score"));
+		Assert.False(Shown("Man") || Shown("Car"));
+	}
+
+	[Fact]
 	public void ScoreIsCappedAtTheTarget() {
 		Level(1, "click OK");
 		StaticVariables.score = 45;
@@ -105,6 +119,9 @@ public class PlayTests : GameTest {
 		Vector3 at = GameObject.Find("Detonator(Clone)").transform.position;
 		Assert.Equal(player.x, at.x, 1);
 		Assert.InRange(at.z - player.z, 30, 40);
+		Run("click BlastButton", "wait 1", "click PauseButton", "click Resume");
+		Assert.Contains("explosion at", Run("wait 2"));
+		Assert.True(GameObject.Find("Player").GetComponent<ClickListeners>().isBlastReady);
 	}
 
 	[Fact]
