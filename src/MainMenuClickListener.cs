@@ -101,6 +101,7 @@ public class MainMenuClickListener : PELDERIXNetworkHandlerDelegate {
         // reveals them.
         sound.SetActive (false);
         effects.SetActive (false);
+        StaticVariables.issetting = true;
         if (StaticVariables.isSound)
             GameObject.Find ("MainMenuSound").audio.Play ();
         Screen.sleepTimeout = -1; //SleepTimeout.NeverSleep;
