@@ -22,6 +22,7 @@ public class LevelSelctionClickListener : MonoBehaviour {
             PlayerPrefs.SetInt("cad", totalAds);
         }
         totalAds = totalAds + 1;
+        PlayerPrefs.SetInt("cad", totalAds);
         lockeddialog.SetActive(false);
         int LevelsUnlocked = PlayerPrefs.GetInt("LevelsUnlocked");
         LevelsObj = transform.GetComponent<Levels>();
