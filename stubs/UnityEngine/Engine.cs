@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (not the engine itself): the player loop, driven by the host.
-// A scene is laid out by the host; Awake runs when an object first becomes active; each frame runs
-// Start, Update, due coroutines and Invoke calls, LateUpdate, OnGUI, then a pending LoadLevel.
+// A scene is laid out by the host; Awake runs when an object first becomes active and OnEnable each
+// time it does; each frame runs Start, Update, due coroutines and Invoke calls, LateUpdate, OnGUI,
+// then a pending LoadLevel.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -57,10 +57,10 @@ namespace UnityEngine {
 		public void SetActive(bool value) {
 			bool was = activeInHierarchy;
 			activeSelf = value;
-			if (value && !was)
-				Engine.Wake(this);
-			else
+			if (!value)
 				Engine.routines.RemoveAll(r => r.owner != null && !r.owner.gameObject.activeInHierarchy);
+			else if (!was)
+				Engine.Wake(this);
 		}
 
 		public T GetComponent<T>() {
