@@ -295,8 +295,7 @@ public class ClickListeners : MonoBehaviour
 					StaticVariables.timeFloat -= Time.deltaTime;
 				}
 				
-				string str = ToHoursMinutesSeconds(StaticVariables.timeFloat);
-				GameObject.Find("Time").GetComponent<TextMesh>().text = str;
+				GameObject.Find("Time").GetComponent<TextMesh>().text = ToHoursMinutesSeconds(StaticVariables.timeFloat);
 			}
 			
 			
@@ -351,14 +350,9 @@ public class ClickListeners : MonoBehaviour
 	string ToHoursMinutesSeconds(float seconds)
 	{
 	    float sec = seconds % 60;
-	    float millisLeft = sec * 1000;
-	    millisLeft = millisLeft % 100;
 	    int min = (int)(seconds / 60);
-	    int hours = min / 60;
 	
-	    string delimit = " ";
-	    delimit = ":";
-		return ToDualDigit(min) + delimit + ToDualDigit((int)sec);
+		return ToDualDigit(min) + ":" + ToDualDigit((int)sec);
 	}
 	
 	/// <summary>
@@ -368,13 +362,8 @@ public class ClickListeners : MonoBehaviour
 	string ToMinutesSeconds(float seconds)
 	{
 	    float sec = seconds % 60;
-	    float millisLeft = sec * 1000;
-	    millisLeft = millisLeft % 100;
 	    int min = (int)(seconds / 60);
-	    int hours = min / 60;
 	
-	    string delimit = " ";
-	    delimit = ":";
 		if(!(ToDualDigit((int)sec).Equals("00")))
 		{
 			return ToDualDigit(min) + " Min, " + ToDualDigit((int)sec) + " Sec";
