@@ -295,7 +295,7 @@ public class ClickListeners : MonoBehaviour
 					StaticVariables.timeFloat -= Time.deltaTime;
 				}
 				
-				GameObject.Find("Time").GetComponent<TextMesh>().text = ToHoursMinutesSeconds(StaticVariables.timeFloat);
+				GameObject.Find("Time").GetComponent<TextMesh>().text = ToTimerText(StaticVariables.timeFloat);
 			}
 			
 			
@@ -347,7 +347,7 @@ public class ClickListeners : MonoBehaviour
 	/// Returns mm:ss, and minutes do not wrap at 60. Examples: 125.7 s gives "02:05" and 3700 s
 	/// gives "61:40".
 	/// </summary>
-	string ToHoursMinutesSeconds(float seconds)
+	string ToTimerText(float seconds)
 	{
 	    float sec = seconds % 60;
 	    int min = (int)(seconds / 60);
