@@ -69,7 +69,6 @@ public class Controller3D : MonoBehaviour {
 
 		if(CNJoystickMovementObj.GetComponent<CNAbstractController>().isJoyStick && player.activeInHierarchy)
 		{
-					GameObject findPlayer = GameObject.Find("Player");
 					GameObject cameraViewPoint = GameObject.Find("CameraViewPoint");
 					// The camera pivot copies only the player's yaw, so it stays level.
 					cameraViewPoint.transform.eulerAngles = new Vector3(0,player.transform.eulerAngles.y,0); 

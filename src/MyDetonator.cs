@@ -20,11 +20,10 @@ public class MyDetonator : MonoBehaviour {
 	
 	void SpawnExplosion()
 	{
-		Detonator detonatorObj=(Detonator)currentDetonator.GetComponent("Detonator");	
 		// Spawns a copy at explosionposition and sets detail on that copy. The copy is destroyed
 		// after explosionLife seconds (5).
 		GameObject DT=(GameObject)Instantiate(currentDetonator,explosionposition,Quaternion.identity);
-		detonatorObj=(Detonator)DT.GetComponent("Detonator");
+		Detonator detonatorObj=(Detonator)DT.GetComponent("Detonator");
 		detonatorObj.detail=detailLevel;
 		Destroy(DT,explosionLife);
 	}

@@ -102,7 +102,6 @@ public class PauseMenuButtons : MonoBehaviour
 	void resumeUpClickListener(GameObject sender)
 	{
 		StaticVariables.game_Pause = false;
-		int n = PlayerPrefs.GetInt ("sound");
 
 		jumpBtn.SetActive (true);
 
