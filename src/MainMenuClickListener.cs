@@ -29,7 +29,7 @@ public class MainMenuClickListener : PELDERIXNetworkHandlerDelegate {
         // SDK setup runs once per process. Later visits skip it but still request the banner and
         // log the screen.
         if (!MelrovikAds.melrovikAdsSdk_initialized) {
-            Screen.sleepTimeout = -1; //SleepTimeout.NeverSleep;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
             // This object is passed as the delegate, and both overrides above call init; the
             // failure path passes null.
             NetworkHandler netHandlerObject = new NetworkHandler (this);
@@ -104,7 +104,7 @@ public class MainMenuClickListener : PELDERIXNetworkHandlerDelegate {
         StaticVariables.issetting = true;
         if (StaticVariables.isSound)
             GameObject.Find ("MainMenuSound").audio.Play ();
-        Screen.sleepTimeout = -1; //SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // StaticVariables keep their values across scene loads, but the sprites reset with the
         // scene, so the icons are matched to the current flags.
         if (!StaticVariables.iseffects) {

@@ -83,6 +83,10 @@ namespace UnityEngine {
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
+	}
+
 	/// <summary>A button is pressed when the host pressed its label this frame; the slider returns the value the host set.</summary>
 	public static class GUI {
 		public static string pressed;
