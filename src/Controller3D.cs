@@ -52,9 +52,9 @@ public class Controller3D : MonoBehaviour {
 				if (animIndex > 5) animIndex = 1;
 	}
 	
-	public void runWalkAnim(int animIndexX){
-		// animIndexX must be 0 (Walk) or 1 (Run).
-		_playerTransform.animation.Play(AnimationClipsWalk[animIndexX]);
+	public void runWalkAnim(int walkClipIndex){
+		// walkClipIndex must be 0 (Walk) or 1 (Run).
+		_playerTransform.animation.Play(AnimationClipsWalk[walkClipIndex]);
 	}
 
 

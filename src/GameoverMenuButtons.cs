@@ -15,10 +15,10 @@ public class GameoverMenuButtons : MonoBehaviour {
 		PelderixAdSdk.MelrovikAds.getInterestitial("GamePlay");
 		// Counts game-over screens in PlayerPrefs, starting from 1, so the first screen stores 2.
 		// A second interstitial request is made on even counts, which is every other game over.
-		int temp = PlayerPrefs.GetInt("GameOver",1);
-		temp++;
-		PlayerPrefs.SetInt("GameOver",temp);
-		if(temp %2 == 0)
+		int gameOverCount = PlayerPrefs.GetInt("GameOver",1);
+		gameOverCount++;
+		PlayerPrefs.SetInt("GameOver",gameOverCount);
+		if(gameOverCount %2 == 0)
 		{
 			PelderixAdSdk.MelrovikAds.getInterestitial("GamePlay");
 		}
