@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Resources;
 using PelderixAdSdk;
 
 public class MainMenuClickListener : PELDERIXNetworkHandlerDelegate {
