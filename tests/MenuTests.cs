@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs J1-J5: the main menu, the rating prompt, level selection and mode selection.</summary>
+/// <summary>The main menu, the rating prompt, level selection and mode selection.</summary>
 public class MenuTests : GameTest {
 	[Fact]
 	public void StartSetsUpAdsOnceAndPlaysMenuMusic() {

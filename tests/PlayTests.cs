@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs J6, J7 and J9-J14: the gameplay scene "Time Mode", reached through the menus.</summary>
+/// <summary>The gameplay scene "Time Mode", reached through the menus.</summary>
 public class PlayTests : GameTest {
 	[Fact]
 	public void LevelStartsWithItsObjectiveAndOkShowsTheControls() {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs J8, J15 and J16: the animation calls, the bull viewer and resetValues.</summary>
+/// <summary>The animation calls, the bull viewer and resetValues.</summary>
 public class ViewerTests : GameTest {
 	static string Clip(string name) {
 		return GameObject.Find(name).GetComponent<Animation>().playing;
