@@ -36,11 +36,11 @@ public class LevelSelctionClickListener : MonoBehaviour {
         back.GetComponent<DialogButton>().TouchUp_Click_Event +=
                 new System.Action<GameObject>(backUpClickEvent);
         watchVideo.SetActive(false);
-        GameObject levelbutton = GameObject.Find("Levels");
-        for (int i = 0; i < (levelbutton.transform.childCount); i++) {
-            levelbutton.transform.GetChild(i).GetComponent<DialogButton>().TouchDown_Click_Event +=
+        GameObject levelButtons = GameObject.Find("Levels");
+        for (int i = 0; i < (levelButtons.transform.childCount); i++) {
+            levelButtons.transform.GetChild(i).GetComponent<DialogButton>().TouchDown_Click_Event +=
                     new System.Action<GameObject>(levelClickEvent);
-            levelbutton.transform.GetChild(i).GetComponent<DialogButton>().TouchUp_Click_Event +=
+            levelButtons.transform.GetChild(i).GetComponent<DialogButton>().TouchUp_Click_Event +=
                     new System.Action<GameObject>(levelUpClickEvent);
         }
         // Hides one lock overlay per unlocked level, so the children of LevelsLocked must be in
